@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Empty base type.
+/// </summary>
+public class Weapon : MonoBehaviour
+{
+}
