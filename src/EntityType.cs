@@ -1,0 +1,7 @@
+public enum EntityType
+{
+	Null,
+	SpikeTrap,
+	Bloat,
+	Zaerie
+}

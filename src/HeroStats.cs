@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class HeroStats
+{
+	public int attacksPerformed;
+	public int damageDealt;
+}

@@ -1,0 +1,5 @@
+public enum MimAction
+{
+	Attack,
+	ShieldBlock
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PlayerPrefsManager
+{
+	public static void SavePlayerPrefs()
+	{
+		PlayerPrefs.Save();
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a 2D shape that Physics2D finds.
+namespace UnityEngine;
+
+public abstract class Collider2D : Component
+{
+	internal abstract bool Overlaps(Vector2 centre, float radius);
+}

@@ -1,0 +1,23 @@
+// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a colour.
+namespace UnityEngine;
+
+public struct Color
+{
+	public float r;
+	public float g;
+	public float b;
+	public float a;
+
+	public Color(float r, float g, float b, float a)
+	{
+		this.r = r;
+		this.g = g;
+		this.b = b;
+		this.a = a;
+	}
+
+	public static Color white
+	{
+		get { return new Color(1f, 1f, 1f, 1f); }
+	}
+}

@@ -1,0 +1,24 @@
+// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a part of a GameObject.
+using System;
+
+namespace UnityEngine;
+
+public class Component : Object
+{
+	public GameObject gameObject;
+
+	public Transform transform
+	{
+		get { return gameObject.transform; }
+	}
+
+	public T GetComponent<T>() where T : Component
+	{
+		return gameObject.GetComponent<T>();
+	}
+
+	public Component GetComponent(Type type)
+	{
+		return gameObject.GetComponent(type);
+	}
+}

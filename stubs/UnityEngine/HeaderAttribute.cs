@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a heading over fields in the inspector.
+using System;
+
+namespace UnityEngine;
+
+public class HeaderAttribute : Attribute
+{
+	public string header;
+
+	public HeaderAttribute(string header)
+	{
+		this.header = header;
+	}
+}

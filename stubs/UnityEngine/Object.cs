@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: the base of what a scene holds.
+namespace UnityEngine;
+
+public class Object
+{
+	public string name;
+
+	public static implicit operator bool(Object obj)
+	{
+		return !ReferenceEquals(obj, null);
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: only so that the namespace UnityEngine.UI,
+// which the scripts use, exists; nothing of it is called.
+namespace UnityEngine.UI;
+
+internal class Placeholder
+{
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: the game's clock, which EngineLoop advances.
+namespace UnityEngine;
+
+public static class Time
+{
+	public static float time;
+	public static float deltaTime;
+	public static float timeScale = 1f;
+}
