@@ -1,4 +1,6 @@
 // Stand-in for the Unity engine, which is not on these machines and is not rebuilt: plays a clip; nothing is heard, but it plays for the clip's length.
+using System.Globalization;
+
 namespace UnityEngine;
 
 public class AudioSource : Component
@@ -17,6 +19,6 @@ public class AudioSource : Component
 	public void Play()
 	{
 		playEndTime = Time.time + clip.length;
-		EngineLoop.soundsStarted.Add(this);
+		EngineLoop.soundsStarted.Add(clip.name + " at volume " + volume.ToString("0.##", CultureInfo.InvariantCulture));
 	}
 }

@@ -13,9 +13,9 @@ public static class EngineLoop
 	public static float step = 0.02f;
 	public static List<GameObject> objects = new List<GameObject>();
 	/// <summary>
-	/// Sources that started playing since the host last cleared this list.
+	/// Sounds that started since the host last cleared this list: clip and volume.
 	/// </summary>
-	public static List<AudioSource> soundsStarted = new List<AudioSource>();
+	public static List<string> soundsStarted = new List<string>();
 
 	/// <summary>
 	/// Forgets the scene, the buttons and the clock, for a new scene.
