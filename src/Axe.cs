@@ -54,15 +54,13 @@ public class Axe : Weapon2
 			GameObject objectHit = null;
 			int baseDamage = hero.baseDamage + base.baseDamage + hero.passives.gear_baseDamage + hero.passives.gear_axeDamage + hero.passives.gear_meleeDamage;
 			int adjustedDamage = hero.GetAdjustedDamage(baseDamage);
+			// A hit counts as critical only when adjusted damage is exactly double the base; base
+			// 7 adjusted to 14 is critical.
+			bool isCriticalHit = adjustedDamage == baseDamage * 2;
 			if (ShrineEffectsManager.Global.doubleDamageEffectIsActive)
 			{
 				adjustedDamage *= 2;
 			}
-
-			// A hit counts as critical only when adjusted damage is exactly double the base; base
-			// 7 adjusted to 14 is critical. The shrine doubling can also make a normal hit read as
-			// critical.
-			bool isCriticalHit = adjustedDamage == baseDamage * 2;
 			float xMomentum = 0f;
 			Vector3 hitMiddlePoint = Vector3.zero;
 			string effectString = null;

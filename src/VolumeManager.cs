@@ -67,9 +67,9 @@ public class VolumeManager : MonoBehaviour
 
 	public void LateUpdate()
 	{
-		// Only one queued voice clip starts per frame, and each new one replaces the clip on the
-		// shared source, cutting off whatever it was playing.
-		if (voiceClipsToPlay.Count > 0)
+		// Queued voice clips play one after another: the next starts only once the shared source
+		// has finished the one before.
+		if (voiceClipsToPlay.Count > 0 && !voiceAudioSource.isPlaying)
 		{
 			voiceAudioSource.clip = voiceClipsToPlay[0];
 			voiceClipsToPlay.RemoveAt(0);

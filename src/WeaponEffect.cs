@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps an effect in its parent's hierarchy while hiding it each frame.
+/// Keeps an effect in its parent's hierarchy at unit scale and upright, whatever the weapon's.
 /// </summary>
 public class WeaponEffect : MonoBehaviour
 {
@@ -14,10 +14,10 @@ public class WeaponEffect : MonoBehaviour
 
 	private void LateUpdate()
 	{
-		// Detaching first makes the zero scale and identity rotation apply without parent scaling,
+		// Detaching first makes the unit scale and identity rotation apply without parent scaling,
 		// then it is reparented.
 		transform.parent = null;
-		transform.localScale = Vector3.zero;
+		transform.localScale = Vector3.one;
 		transform.localRotation = Quaternion.identity;
 		transform.parent = origParent;
 	}
