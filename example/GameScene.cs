@@ -62,8 +62,9 @@ public class GameScene
 		{
 			if (field.FieldType == typeof(AudioClip))
 			{
-				clips[field.Name.Substring(5)] = new AudioClip { name = field.Name.Substring(5), length = 0.5f };
-				field.SetValue(vm, clips[field.Name.Substring(5)]);
+				AudioClip clip = new AudioClip { name = field.Name.Substring(5), length = 0.5f };
+				clips[clip.name] = clip;
+				field.SetValue(vm, clip);
 			}
 		}
 		effectSource = Sound("effect", uiObject);
@@ -155,10 +156,10 @@ public class GameScene
 
 		commands = new Dictionary<string, Action>
 		{
-			{ "attack", () => Input.SetButton("P1" + MimAction.Attack, true) },
-			{ "release", () => Input.SetButton("P1" + MimAction.Attack, false) },
-			{ "shield", () => Input.SetButton("P1" + MimAction.ShieldBlock, true) },
-			{ "unshield", () => Input.SetButton("P1" + MimAction.ShieldBlock, false) },
+			{ "attack", () => Input.SetButton("P1Attack", true) },
+			{ "release", () => Input.SetButton("P1Attack", false) },
+			{ "shield", () => Input.SetButton("P1ShieldBlock", true) },
+			{ "unshield", () => Input.SetButton("P1ShieldBlock", false) },
 			{ "wheel", () => ui.weaponWheel.gameObject.SetActive(!ui.weaponWheel.IsActive()) },
 			{ "music up", vm.RaiseMusicLevel },
 			{ "music down", vm.LowerMusicLevel },

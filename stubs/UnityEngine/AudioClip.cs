@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a sound's data, of which only its name and length are kept.
+// Stand-in for the Unity engine: a sound's data, of which only its name and length are kept.
 namespace UnityEngine;
 
 public class AudioClip : Object

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: plays a clip; nothing is heard, but it plays for the clip's length.
+// Stand-in for the Unity engine: plays a clip; nothing is heard, but it plays for the clip's length.
 using System.Globalization;
 
 namespace UnityEngine;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a box centred on its object's position.
+// Stand-in for the Unity engine: a box centred on its object's position.
 using System;
 
 namespace UnityEngine;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a circle around its object's position.
+// Stand-in for the Unity engine: a circle around its object's position.
 namespace UnityEngine;
 
 public class CircleCollider2D : Collider2D

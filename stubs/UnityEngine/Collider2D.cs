@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a 2D shape that Physics2D finds.
+// Stand-in for the Unity engine: a 2D shape that Physics2D finds.
 namespace UnityEngine;
 
 public abstract class Collider2D : Component

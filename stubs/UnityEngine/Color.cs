@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a colour.
+// Stand-in for the Unity engine: a colour.
 namespace UnityEngine;
 
 public struct Color

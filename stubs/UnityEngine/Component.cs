@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a part of a GameObject.
+// Stand-in for the Unity engine: a part of a GameObject.
 using System;
 
 namespace UnityEngine;

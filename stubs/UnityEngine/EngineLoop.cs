@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: the engine's frame loop, for the host that
+// Stand-in for the Unity engine: the engine's frame loop, for the host that
 // builds a scene in code and runs it.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: an object of the scene and its components.
+// Stand-in for the Unity engine: an object of the scene and its components.
 using System;
 using System.Collections.Generic;
 using System.Linq;

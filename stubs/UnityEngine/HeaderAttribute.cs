@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a heading over fields in the inspector.
+// Stand-in for the Unity engine: a heading over fields in the inspector.
 using System;
 
 namespace UnityEngine;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: the state of named buttons, which the host sets.
+// Stand-in for the Unity engine: the state of named buttons, which the host sets.
 using System.Collections.Generic;
 
 namespace UnityEngine;

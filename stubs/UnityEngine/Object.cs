@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: the base of what a scene holds.
+// Stand-in for the Unity engine: the base of what a scene holds.
 namespace UnityEngine;
 
 public class Object

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: finds the colliders of the scene's active objects.
+// Stand-in for the Unity engine: finds the colliders of the scene's active objects.
 using System.Collections.Generic;
 using System.Linq;
 

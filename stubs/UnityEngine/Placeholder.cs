@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: only so that the namespace UnityEngine.UI,
+// Stand-in for the Unity engine: only so that the namespace UnityEngine.UI,
 // which the scripts use, exists; nothing of it is called.
 namespace UnityEngine.UI;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: saved settings, kept in memory and written by Save to the
+// Stand-in for the Unity engine: saved settings, kept in memory and written by Save to the
 // file that PLAYER_PREFS_FILE names (PlayerPrefs.txt in the working directory when unset), which the next start reads.
 using System;
 using System.Collections.Generic;

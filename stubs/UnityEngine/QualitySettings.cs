@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: the display's quality settings.
+// Stand-in for the Unity engine: the display's quality settings.
 namespace UnityEngine;
 
 public static class QualitySettings

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a rotation, held here as its Euler angles.
+// Stand-in for the Unity engine: a rotation, held here as its Euler angles.
 namespace UnityEngine;
 
 public struct Quaternion

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: random numbers.
+// Stand-in for the Unity engine: random numbers.
 namespace UnityEngine;
 
 public static class Random

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a rectangle on screen.
+// Stand-in for the Unity engine: a rectangle on screen.
 namespace UnityEngine;
 
 public struct Rect

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: a body whose velocity forces change; nothing moves it.
+// Stand-in for the Unity engine: a body whose velocity forces change; nothing moves it.
 namespace UnityEngine;
 
 public class Rigidbody2D : Component

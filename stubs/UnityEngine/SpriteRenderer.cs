@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: draws a sprite; here only its colour is kept.
+// Stand-in for the Unity engine: draws a sprite; here only its colour is kept.
 namespace UnityEngine;
 
 public class SpriteRenderer : Component

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: the game's clock, which EngineLoop advances.
+// Stand-in for the Unity engine: the game's clock, which EngineLoop advances.
 namespace UnityEngine;
 
 public static class Time

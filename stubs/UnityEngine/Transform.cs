@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not on these machines and is not rebuilt: place, turn and scale, and the hierarchy of objects.
+// Stand-in for the Unity engine: place, turn and scale, and the hierarchy of objects.
 using System.Collections.Generic;
 
 namespace UnityEngine;
