@@ -58,6 +58,7 @@ public static class PlayerPrefs
 
 	public static void Save()
 	{
-		File.WriteAllLines(loadedPath, Prefs.Select(pref => pref.Key + "=" + pref.Value));
+		Dictionary<string, string> saved = Prefs;
+		File.WriteAllLines(loadedPath, saved.Select(pref => pref.Key + "=" + pref.Value));
 	}
 }
