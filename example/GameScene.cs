@@ -179,11 +179,12 @@ public class GameScene
 		string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string argument = words.Length > 1 ? words[1] : "";
 		int frames = 1;
+		Action plainCommand;
 		try
 		{
-			if (commands.ContainsKey(string.Join(" ", words)))
+			if (commands.TryGetValue(string.Join(" ", words), out plainCommand))
 			{
-				commands[string.Join(" ", words)]();
+				plainCommand();
 			}
 			else
 			{
