@@ -224,7 +224,7 @@ public class Axe : Weapon2
 				stringBuilder.ReplaceGermanYourForWeapon(this);
 				effectString = stringBuilder.ToString();
 				effectTexture = combatLog.wallTexture;
-				hero.ui.combatLog.AddEntryWithTextures(effectString, hero.ui.combatLog.axeTexture);
+				hero.ui.combatLog.AddEntryWithTextures(effectString, hero.ui.combatLog.axeTexture, hero.ui.combatLog.axeTexture, effectTexture);
 			}
 		}
 		else if (axeIsDown && !HeroInput.GetAction(MimAction.Attack, hero))
