@@ -25,7 +25,7 @@ public class Axe : Weapon2
 
 	public void LateUpdate()
 	{
-		if (!(hero != null) || Time.timeScale <= 0f)
+		if (hero == null || Time.timeScale <= 0f)
 		{
 			return;
 		}
@@ -37,16 +37,16 @@ public class Axe : Weapon2
 		}
 		StringBuilder stringBuilder;
 		CombatLog combatLog = hero.ui.combatLog;
-		bool actionDown = HeroInput.GetActionDown(MimAction.Attack, hero);
-		bool action = HeroInput.GetAction(MimAction.ShieldBlock, hero);
+		bool attackPressed = HeroInput.GetActionDown(MimAction.Attack, hero);
+		bool shieldHeld = HeroInput.GetAction(MimAction.ShieldBlock, hero);
 		// Attacking is blocked while the shield button is held or the weapon wheel is open.
-		if (actionDown && !action && hero.CanDoStuff() && !hero.ui.weaponWheel.IsActive())
+		if (attackPressed && !shieldHeld && hero.CanDoStuff() && !hero.ui.weaponWheel.IsActive())
 		{
 			axeIsDown = true;
 			Vector3 newRightArmAngles = hero.rightArm.transform.localEulerAngles;
 			newRightArmAngles.z = 46.2798f;
 			hero.rightArm.transform.localEulerAngles = newRightArmAngles;
-			AudioSource aSource = (AudioSource)GetComponent(typeof(AudioSource));
+			AudioSource aSource = GetComponent<AudioSource>();
 			aSource.pitch = UnityEngine.Random.Range(0.8f, 1f);
 			hero.ui.vm.PlaySoundEffect(aSource);
 			hero.stats.attacksPerformed++;
@@ -89,7 +89,7 @@ public class Axe : Weapon2
 						{
 							if (monster.health > 0)
 							{
-								FloatingText.CreateFloatingText((!(monster.floatingTextSpawnPoint != null)) ? hitMiddlePoint : monster.floatingTextSpawnPoint.transform.position, FloatingText.FormatDamageForText(adjustedDamage), Color.white, (int)(isCriticalHit ? ((float)FloatingText.DamageDealtFontSize * 1.25f) : ((float)FloatingText.DamageDealtFontSize)), hero);
+								FloatingText.CreateFloatingText(monster.floatingTextSpawnPoint == null ? hitMiddlePoint : monster.floatingTextSpawnPoint.transform.position, FloatingText.FormatDamageForText(adjustedDamage), Color.white, (int)(isCriticalHit ? FloatingText.DamageDealtFontSize * 1.25f : FloatingText.DamageDealtFontSize), hero);
 							}
 							string monsterName = CombatLog.FormatStringWithColorTag(monster.LocalisedNameForCombatLog, monster.GetEntityType());
 							CombatLogEvent lastEvent = hero.ui.combatLog.GetLastEvent();

@@ -21,7 +21,7 @@ public class BossBody : MonoBehaviour
 		}
 		if (showDamageNumber)
 		{
-			FloatingText.CreateFloatingText(point, FloatingText.FormatDamageForText(damage), Color.white, (int)(isCritical ? ((float)FloatingText.DamageDealtFontSize * 1.25f) : ((float)FloatingText.DamageDealtFontSize)), Hero.GetHero());
+			FloatingText.CreateFloatingText(point, FloatingText.FormatDamageForText(damage), Color.white, (int)(isCritical ? FloatingText.DamageDealtFontSize * 1.25f : FloatingText.DamageDealtFontSize), Hero.GetHero());
 		}
 	}
 }

@@ -106,7 +106,7 @@ public class VolumeManager : MonoBehaviour
 	/// </summary>
 	public void UpdateMusicAudioSourceVolumes()
 	{
-		float musicMultiplier = (float)musicLevel * 0.1f;
+		float musicMultiplier = musicLevel * 0.1f;
 		foreach (AudioSource audioSource in musicAudioSources)
 		{
 			if (audioSource != null)
@@ -125,11 +125,10 @@ public class VolumeManager : MonoBehaviour
 	/// </summary>
 	public void UpdateSoundEffectAudioSourceVolumes()
 	{
-		float sfxMultiplier = (float)sfxLevel * 0.1f;
+		float sfxMultiplier = sfxLevel * 0.1f;
 		AudioSourceHelper[] sounds = LevelCreator.GetLevelCreator().gameObject.GetComponentsInChildren<AudioSourceHelper>();
-		foreach (AudioSourceHelper sound in sounds)
+		foreach (AudioSourceHelper soundHelper in sounds)
 		{
-			AudioSourceHelper soundHelper = sound.gameObject.GetComponent<AudioSourceHelper>();
 			if (soundHelper.type == AudioSourceType.Default)
 			{
 				soundHelper.source.volume = soundHelper.origVolume * sfxMultiplier;
@@ -145,7 +144,7 @@ public class VolumeManager : MonoBehaviour
 		{
 			musicAudioSources.Add(aSource);
 			origMusicVolumes.Add(aSource.volume);
-			aSource.volume = aSource.volume * ((float)musicLevel * 0.1f);
+			aSource.volume = aSource.volume * (musicLevel * 0.1f);
 		}
 		aSource.Play();
 	}
@@ -272,7 +271,7 @@ public class VolumeManager : MonoBehaviour
 		{
 			// The source's own volume is overwritten, so any volume set on it beforehand is
 			// ignored here.
-			aSource.volume = (float)sfxLevel * 0.1f * volumeMultiplier;
+			aSource.volume = sfxLevel * 0.1f * volumeMultiplier;
 			aSource.Play();
 		}
 	}

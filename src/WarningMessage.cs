@@ -89,26 +89,26 @@ public class WarningMessage : MonoBehaviour
 			{
 			case 1:
 			{
-				Rect p1 = glow.pixelInset;
-				p1.y = -82f;
-				p1.height = 147f;
-				glow.pixelInset = p1;
+				Rect pixelInset = glow.pixelInset;
+				pixelInset.y = -82f;
+				pixelInset.height = 147f;
+				glow.pixelInset = pixelInset;
 				break;
 			}
 			case 2:
 			{
-				Rect p2 = glow.pixelInset;
-				p2.y = -102f;
-				p2.height = 147f;
-				glow.pixelInset = p2;
+				Rect pixelInset = glow.pixelInset;
+				pixelInset.y = -102f;
+				pixelInset.height = 147f;
+				glow.pixelInset = pixelInset;
 				break;
 			}
 			case 3:
 			{
-				Rect p3 = glow.pixelInset;
-				p3.y = -124f;
-				p3.height = 161f;
-				glow.pixelInset = p3;
+				Rect pixelInset = glow.pixelInset;
+				pixelInset.y = -124f;
+				pixelInset.height = 161f;
+				glow.pixelInset = pixelInset;
 				break;
 			}
 			case 4:

@@ -48,10 +48,9 @@ public class Waypoint : InteractiveObject
 	{
 		if (coll.gameObject.CompareTag("Hero"))
 		{
-			Waypoint thisWaypoint = (Waypoint)GetComponent(typeof(Waypoint));
-			if (!(waypointManager.waypointA == thisWaypoint) && !(waypointManager.waypointB == thisWaypoint))
+			if (waypointManager.waypointA != this && waypointManager.waypointB != this)
 			{
-				waypointManager.waypointB = thisWaypoint;
+				waypointManager.waypointB = this;
 				waypointManager.roomB = levelCreator.currentLevelContainer.GetComponent<LevelCreatorRoom>();
 			}
 		}

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine: a part of a GameObject.
-using System;
-
 namespace UnityEngine;
 
 public class Component : Object
@@ -15,10 +13,5 @@ public class Component : Object
 	public T GetComponent<T>() where T : Component
 	{
 		return gameObject.GetComponent<T>();
-	}
-
-	public Component GetComponent(Type type)
-	{
-		return gameObject.GetComponent(type);
 	}
 }
