@@ -7,15 +7,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, then the rules the jobs rest on, all through the example's
-/// scene and its commands.
+/// What the scripts do, then the rules they rest on, all through the example's scene and its
+/// commands.
 /// </summary>
-public class JobTests
+public class GameSceneTests
 {
 	private const string YourAxe = "Your <color=#d5bdaf>Axe</color>";
 	private string prefsFile = Path.GetTempFileName();
 
-	public JobTests()
+	public GameSceneTests()
 	{
 		Environment.SetEnvironmentVariable("PLAYER_PREFS_FILE", prefsFile);
 	}
@@ -39,7 +39,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job1_SwingAtMonsters()
+	public void SwingAtMonsters()
 	{
 		GameScene scene = Scene();
 		Monster bloat = scene.monsters[0];
@@ -57,7 +57,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job2_SwingAtABossHitsItOnce()
+	public void SwingAtABossHitsItOnce()
 	{
 		GameScene scene = Scene();
 		Run(scene, "walk 7.5", "attack");
@@ -66,7 +66,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job3_SwingAtSomethingSolid()
+	public void SwingAtSomethingSolid()
 	{
 		GameScene scene = Scene();
 		string output = Run(scene, "walk 10", "attack", "release", "walk 10.5", "attack", "release", "attack", "release", "walk 13.5", "attack", "release", "walk 16.5", "attack");
@@ -76,7 +76,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job4_NoSwingWhenTheHeroCannotAttack()
+	public void NoSwingWhenTheHeroCannotAttack()
 	{
 		GameScene scene = Scene();
 		Run(scene, "walk 1", "shield", "attack", "release", "unshield", "wheel", "attack", "release", "wheel", "pause on", "attack", "release", "pause off", "health 1 0", "attack", "release");
@@ -87,7 +87,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job5_ShrineDoublesDamageWithoutMakingItCritical()
+	public void ShrineDoublesDamageWithoutMakingItCritical()
 	{
 		GameScene scene = Scene();
 		Assert.Contains("floating text: 14 (size 40)", Run(scene, "shrine on", "walk 1", "attack", "release"));
@@ -96,7 +96,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job6_AwakeNamesTheAxeAndInitBindsTheHero()
+	public void AwakeNamesTheAxeAndInitBindsTheHero()
 	{
 		GameScene scene = Scene();
 		Assert.Equal("<color=#d5bdaf>Axe</color>", scene.axe.axeString);
@@ -109,7 +109,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job7_LevelsStartFromTheSavedOnesAndChangeEverySound()
+	public void LevelsStartFromTheSavedOnesAndChangeEverySound()
 	{
 		PlayerPrefs.SetInt("MusicVolumeLevel", 3);
 		GameScene scene = Scene();
@@ -122,7 +122,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job8_PlayMusicRecordsTheOriginalVolumeOnce()
+	public void PlayMusicRecordsTheOriginalVolumeOnce()
 	{
 		GameScene scene = Scene();
 		scene.vm.PlayMusic(scene.musicSource);
@@ -131,7 +131,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job9_PlaySoundEffectUsesTheClipsMultiplier()
+	public void PlaySoundEffectUsesTheClipsMultiplier()
 	{
 		GameScene scene = Scene();
 		Assert.Contains("sound: crit at volume 0.5", Run(scene, "play crit"));
@@ -140,7 +140,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_QueuedVoiceClipsPlayOneAfterAnother()
+	public void QueuedVoiceClipsPlayOneAfterAnother()
 	{
 		GameScene scene = Scene();
 		Assert.Contains("sound: a", Run(scene, "voice a b c", "wait 45"));
@@ -149,7 +149,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_VsyncTerminal()
+	public void VsyncTerminalTogglesAndKeepsTheChoice()
 	{
 		GameScene scene = Scene();
 		Assert.Contains("EnableVsync=1", File.ReadAllText(prefsFile));
@@ -161,7 +161,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_Warnings()
+	public void WarningsShowALowOrFallenHero()
 	{
 		GameScene scene = Scene();
 		Assert.Contains("warning: Your health is low!, glow 147 high", Run(scene, "health 1 25"));
@@ -170,7 +170,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_Waypoints()
+	public void ATouchedWaypointBecomesWaypointB()
 	{
 		GameScene scene = Scene();
 		Assert.NotEqual(0f, scene.waypoints[0].pattern.transform.localEulerAngles.z);
@@ -179,7 +179,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_WeaponEffectKeepsUnitScaleAndStaysUpright()
+	public void WeaponEffectKeepsUnitScaleAndStaysUpright()
 	{
 		GameScene scene = Scene();
 		WeaponEffect effect = scene.pool.axeDoubleDamageEffects[0];
@@ -191,7 +191,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_PoolAndWallBlock()
+	public void PoolAndWallBlockHoldTheirParts()
 	{
 		GameScene scene = Scene();
 		Assert.Same(scene.pool, WeaponEffectsPool.Global);
