@@ -56,16 +56,3 @@ public class Waypoint : InteractiveObject
 		}
 	}
 }
-/// <summary>
-/// Holds the two endpoints of a waypoint link and their rooms.
-/// </summary>
-public class WaypointManager : MonoBehaviour
-{
-	public Waypoint waypointA;
-
-	public LevelCreatorRoom roomA;
-
-	public Waypoint waypointB;
-
-	public LevelCreatorRoom roomB;
-}
